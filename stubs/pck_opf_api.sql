@@ -1,0 +1,99 @@
+-- Stand-in of the Oracle package pck_opf_api for MariaDB: a database of that name holding the
+-- tables that its procedures read, and the login that the WsOpf connection string names. Each
+-- procedure's result set stands for its output cursor.
+CREATE DATABASE IF NOT EXISTS pck_opf_api;
+USE pck_opf_api;
+
+CREATE TABLE IF NOT EXISTS contrato (
+    CONTRATO_NRO DECIMAL(18),
+    CLIENTE DECIMAL(18),
+    ASS_IN_CODIGO DECIMAL(18),
+    COD_BLOCO DECIMAL(18),
+    UNIDADE DECIMAL(18),
+    DT_CONTRATO DATETIME,
+    VLR_CONTRATO DECIMAL(18,2),
+    VLR_FGTS DECIMAL(18,2),
+    VLR_SUBSIDIO DECIMAL(18,2),
+    VLR_FINANC DECIMAL(18,2),
+    FLX_RE_VALORCRI DECIMAL(18,2),
+    FLX_RE_VALORITBI DECIMAL(18,2),
+    FLX_RE_VALOROUTRASTX DECIMAL(18,2),
+    VLR_TERRENO DECIMAL(18,2),
+    TOTAL_SALDO DECIMAL(18,2),
+    PERCENTUAL_PRO_SOLUTO DECIMAL(18,6),
+    TOTAL_PAGO_CONTRATO DECIMAL(18,2),
+    TIPO_CONTRATO VARCHAR(100),
+    FLAG_CESSAO CHAR(1),
+    TIPO_RENDA VARCHAR(100),
+    VLR_AVALIACAO DECIMAL(18,2),
+    SITUACAO_ORIGINAL VARCHAR(100),
+    PREVISAO_PROCESSO VARCHAR(100),
+    POSICAO_PROCESSO VARCHAR(100),
+    ANALISTA VARCHAR(100),
+    DT_ENVIO_ASSESSORIA DATETIME,
+    VLR_FGTS_APROVADO DECIMAL(18,2),
+    VLR_SUBSIDIO_APROVADO DECIMAL(18,2),
+    VLR_FINANCIAMENTO DECIMAL(18,2),
+    TAXA_BANCO DECIMAL(18,6),
+    BANCO_FINANCIAMENTO INT,
+    TAXA_VMD DECIMAL(18,6),
+    LOTE_ASSOCIATIVO DECIMAL(18),
+    DT_LOTE_ASSOCIATIVO DATETIME,
+    COD_NORVEDEX DECIMAL(18),
+    COD_UNIDADE DECIMAL(18),
+    DT_HORA DATETIME,
+    VLR_MULTA DECIMAL(18,2),
+    VLR_JUROS DECIMAL(18,2),
+    TOTAL_PAGO_C DECIMAL(18,2),
+    TOTAL_PAGO_NC DECIMAL(18,2),
+    VLR_RECURSO_PROPRIO DECIMAL(18,2),
+    FLX_DT_CONGELAMENTO DATETIME,
+    FLX_BO_SFH CHAR(1),
+    CNPJ_ASSESSORIA VARCHAR(18),
+    COD_ASSESSORIA DECIMAL(18),
+    NUM_CONTRATO_AG_FIN DECIMAL(18),
+    VLR_TOTAL_APORTE DECIMAL(18,2),
+    VLR_TOTAL_DEVOLUCAO DECIMAL(18,2),
+    CTO_RENEGOCIADO INT,
+    CTO_CH_STATUS CHAR(1),
+    STATUS_CONTRATO VARCHAR(100),
+    VLR_CONTRATO_ORIGEM DECIMAL(18,2),
+    CLASSIFICACAO_CONTRATO VARCHAR(100)
+);
+
+CREATE TABLE IF NOT EXISTS extrato (
+    contrato_nro DECIMAL(18),
+    parcela_nro DECIMAL(18),
+    parcela_tipo VARCHAR(100),
+    sequencia VARCHAR(100),
+    dt_venc DATETIME,
+    vlr_original DECIMAL(18,2),
+    vlr_corrigido DECIMAL(18,2),
+    vlr_multa DECIMAL(18,2),
+    vlr_atraso DECIMAL(18,2),
+    vlr_juros DECIMAL(18,2),
+    vlr_desconto DECIMAL(18,2),
+    vlr_taxas DECIMAL(18,2),
+    vlr_pago DECIMAL(18,2),
+    dt_pgto DATETIME,
+    receita_pgto VARCHAR(100),
+    situacao VARCHAR(100),
+    vlr_presente DECIMAL(18,2),
+    vlr_residuoagerar DECIMAL(18,2),
+    receita_parcela VARCHAR(100),
+    parcela_contratual VARCHAR(100),
+    parcela_termo VARCHAR(100),
+    parcela_processo VARCHAR(100),
+    vlr_renegociacao DECIMAL(18,2),
+    vlr_correcaomonetaria DECIMAL(18,2),
+    dt_vigenciacorrecao DATETIME
+);
+
+CREATE OR REPLACE PROCEDURE prc_opf_api_contrato(contrato DECIMAL(18))
+    SELECT * FROM contrato WHERE CONTRATO_NRO = contrato;
+
+CREATE OR REPLACE PROCEDURE prc_opf_api_extrato(contrato DECIMAL(18))
+    SELECT * FROM extrato WHERE contrato_nro = contrato ORDER BY parcela_nro;
+
+CREATE USER IF NOT EXISTS 'opf'@'localhost' IDENTIFIED BY 'opf';
+GRANT ALL ON pck_opf_api.* TO 'opf'@'localhost';
