@@ -11,10 +11,10 @@ if ! mariadb-admin ping >/dev/null 2>&1; then
     service mariadb start
     parar="service mariadb stop"
 fi
+trap 'kill $(jobs -p) 2>/dev/null || true; $parar' EXIT
 mariadb < stubs/pck_opf_api.sql
 if [ "${1:-}" = test ]; then
     dotnet test tests
-    $parar
     exit
 fi
 dotnet build src
@@ -37,7 +37,6 @@ http {
     }
 }
 EOF
-trap 'kill $(jobs -p) 2>/dev/null; $parar' EXIT
 fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0.0.1:9000 &
 nginx -c "$pasta/nginx.conf" -g 'daemon off;' &
 echo "Serving on http://127.0.0.1:${PORT:-8080}/ (Ctrl+C stops it)"
