@@ -10,7 +10,7 @@ namespace Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Tests
         [Fact]
         public void ContratoReturnsTheContractsRow()
         {
-            Api.Gravar(9001, "contrato", new { CONTRATO_NRO = 9001, CLIENTE = 77, DT_CONTRATO = new DateTime(2024, 3, 15), VLR_CONTRATO = 150000.50m, TIPO_CONTRATO = "FINANCIADO", FLAG_CESSAO = "N", BANCO_FINANCIAMENTO = 104, CTO_CH_STATUS = "A" });
+            Api.Gravar(9001, "contrato", new { CONTRATO_NRO = 9001, CLIENTE = 77, DT_CONTRATO = new DateTime(2024, 3, 15), VLR_CONTRATO = 150000.50m, TIPO_CONTRATO = "FINANCIADO", FLAG_CESSAO = "N", BANCO_FINANCIAMENTO = 104, FLX_BO_SFH = "S", CTO_CH_STATUS = "A" });
 
             var contrato = Assert.Single(Api.Get<Contrato>("api/contrato/9001"));
             Assert.Equal(9001m, contrato.CONTRATO_NRO);
@@ -20,6 +20,7 @@ namespace Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Tests
             Assert.Equal("FINANCIADO", contrato.TIPO_CONTRATO);
             Assert.Equal('N', contrato.FLAG_CESSAO);
             Assert.Equal(104, contrato.BANCO_FINANCIAMENTO);
+            Assert.Equal('S', contrato.FLX_BO_SFH);
             Assert.Equal('A', contrato.CTO_CH_STATUS);
         }
 

@@ -1,7 +1,6 @@
 using Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Models;
 using System;
 using System.Linq;
-using System.Net;
 using Xunit;
 
 namespace Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Tests
@@ -12,9 +11,9 @@ namespace Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Tests
     public class MapeamentoTests
     {
         [Fact]
-        public void NullColumnsMapToNullOrEmptyTextAndNullableCharIsLeftUnset()
+        public void NullColumnsMapToNullEmptyTextOrNullChar()
         {
-            Api.Gravar(9011, "contrato", new { CONTRATO_NRO = 9011, FLAG_CESSAO = "S", FLX_BO_SFH = "S", CTO_CH_STATUS = "I" });
+            Api.Gravar(9011, "contrato", new { CONTRATO_NRO = 9011 });
 
             var contrato = Assert.Single(Api.Get<Contrato>("api/contrato/9011"));
             Assert.Null(contrato.VLR_CONTRATO);
@@ -22,14 +21,8 @@ namespace Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Tests
             Assert.Null(contrato.BANCO_FINANCIAMENTO);
             Assert.Equal("", contrato.TIPO_CONTRATO);
             Assert.Null(contrato.FLX_BO_SFH);
-        }
-
-        [Fact]
-        public void NullInNonNullableCharFailsTheCall()
-        {
-            Api.Gravar(9012, "contrato", new { CONTRATO_NRO = 9012, CTO_CH_STATUS = "A" });
-
-            Assert.Equal(HttpStatusCode.InternalServerError, Api.Get("api/contrato/9012").StatusCode);
+            Assert.Equal('\0', contrato.FLAG_CESSAO);
+            Assert.Equal('\0', contrato.CTO_CH_STATUS);
         }
 
         [Fact]

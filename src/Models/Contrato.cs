@@ -27,8 +27,7 @@ namespace Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Models
         public decimal? TOTAL_PAGO_CONTRATO { get; set; }
         public string TIPO_CONTRATO { get; set; }
         /// <summary>
-        /// This is a non-nullable char, so a NULL in this column cannot be converted and fails the
-        /// whole call.
+        /// This is a non-nullable char, so a NULL in this column maps to '\0'.
         /// </summary>
         public char FLAG_CESSAO { get; set; }
         public string TIPO_RENDA { get; set; }
@@ -56,7 +55,7 @@ namespace Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Models
         public decimal? VLR_RECURSO_PROPRIO { get; set; }
         public DateTime? FLX_DT_CONGELAMENTO { get; set; }
         /// <summary>
-        /// This is a nullable char, which the mapper has no branch for, so it is left unset.
+        /// This is a nullable char, so a NULL in this column maps to null.
         /// </summary>
         public char? FLX_BO_SFH { get; set; }
         public string CNPJ_ASSESSORIA { get; set; }
@@ -66,7 +65,7 @@ namespace Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Models
         public decimal? VLR_TOTAL_DEVOLUCAO { get; set; }
         public int? CTO_RENEGOCIADO { get; set; }
         /// <summary>
-        /// This is a non-nullable char too, so the column must never be NULL.
+        /// This is a non-nullable char too, so a NULL in this column maps to '\0'.
         /// </summary>
         public char CTO_CH_STATUS { get; set; }
     }

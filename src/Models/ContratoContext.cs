@@ -73,9 +73,14 @@ namespace Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Models
                                 }
                                 else if (propriedade.PropertyType.FullName.Equals(typeof(char).FullName))
                                 {
-                                    // Convert.ToChar takes a one-character string but throws on
-                                    // DBNull or a longer string.
-                                    var data = reader[propriedade.Name] == null ? '\0' : reader[propriedade.Name].ToChar();
+                                    // A NULL column maps to '\0'. Convert.ToChar takes a
+                                    // one-character string but throws on a longer string.
+                                    var data = reader[propriedade.Name] == null || reader[propriedade.Name] is DBNull ? '\0' : reader[propriedade.Name].ToChar();
+                                    property.SetValue(objeto, data, null);
+                                }
+                                else if (propriedade.PropertyType.FullName.Equals(typeof(char?).FullName))
+                                {
+                                    var data = reader[propriedade.Name] is DBNull ? (char?)null : reader[propriedade.Name].ToChar();
                                     property.SetValue(objeto, data, null);
                                 }
                                 else if (propriedade.PropertyType.FullName.Equals(typeof(int?).FullName))
