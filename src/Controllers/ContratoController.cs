@@ -15,11 +15,11 @@ namespace Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Controllers
         public IHttpActionResult Contrato(int id)
         {
             var dataContext = new ContratoContext();
-            var people = new List<Contrato>();
+            var contratos = new List<Contrato>();
             try
             {
-                people.AddRange(dataContext.GetContrato(id).Select(foo => (Contrato)foo).ToList());
-                return people.Count() == 0 ? (IHttpActionResult)this.NotFound() : Ok(people);
+                contratos.AddRange(dataContext.GetContrato(id).Select(objeto => (Contrato)objeto).ToList());
+                return contratos.Count() == 0 ? (IHttpActionResult)this.NotFound() : Ok(contratos);
             }
             catch (Exception ex)
             {

@@ -16,13 +16,13 @@ namespace Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Controllers
         public IHttpActionResult ExtratoContrato(int id)
         {
             var dataContext = new ExtratoContext();
-            var people = new List<Extrato>();
+            var extratos = new List<Extrato>();
             try
             {
                 // The cast runs on each record as the list fills, so a failing conversion surfaces
                 // in the catch below.
-                people.AddRange(dataContext.GetExtratoContrato(id).Select(foo => (Extrato)foo).ToList());
-                return people.Count() == 0 ? (IHttpActionResult)this.NotFound() : Ok(people);
+                extratos.AddRange(dataContext.GetExtratoContrato(id).Select(objeto => (Extrato)objeto).ToList());
+                return extratos.Count() == 0 ? (IHttpActionResult)this.NotFound() : Ok(extratos);
             }
             catch (Exception ex)
             {

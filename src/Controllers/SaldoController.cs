@@ -16,11 +16,11 @@ namespace Norvedex.Erp.Construcao.OperacoesFinanceiras.Api.Controllers
         public IHttpActionResult SaldoContrato(int id)
         {
             var dataContext = new SaldoContext();
-            var people = new List<Saldo>();
+            var saldos = new List<Saldo>();
             try
             {
-                people.AddRange(dataContext.GetSaldoContrato(id).Select(foo => (Saldo)foo).ToList());
-                return people.Count() == 0 ? (IHttpActionResult)this.NotFound() : Ok(people);
+                saldos.AddRange(dataContext.GetSaldoContrato(id).Select(objeto => (Saldo)objeto).ToList());
+                return saldos.Count() == 0 ? (IHttpActionResult)this.NotFound() : Ok(saldos);
             }
             catch (Exception ex)
             {
